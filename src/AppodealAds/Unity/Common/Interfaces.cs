@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace AppodealAds.Unity.Common{
+	    public interface IBannerAdListener {  
+	        void onBannerLoaded ();    
+	        void onBannerFailedToLoad ();
+	        void onBannerShown ();
+	        void onBannerClicked ();
+	    }
+
+}

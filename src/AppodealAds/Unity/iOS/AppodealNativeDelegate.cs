@@ -1,0 +1,5 @@
+using AppodealAds.Unity.Common;
+
+namespace AppodealAds.Unity.iOS {
+	internal delegate void AppodealNativeDelegate( );
+}

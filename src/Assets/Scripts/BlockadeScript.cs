@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class BlockadeScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        iTween.MoveAdd(gameObject, iTween.Hash("y", .5, "time", 1, "easeType", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
