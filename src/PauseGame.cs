@@ -42,7 +42,33 @@ public class PauseGame : MonoBehaviour {
 	void InputActions()
 	{
 		if(Input.GetMouseButtonDown(0)){
-			
+			//pause screen showing: its buttons
+			if(PauseBoard.gameObject.activeSelf){
+				if(Resume.GetScreenRect().Contains(Input.mousePosition))
+				{
+					HidePauseScreen();
+					ShowHUD();
+					Time.timeScale=1;
+				}
+				else if(Restart.GetScreenRect().Contains(Input.mousePosition))
+				{
+					Application.LoadLevel(Application.loadedLevelName);
+				}
+				else if(HomePause.GetScreenRect().Contains(Input.mousePosition))
+				{
+					Application.LoadLevel("SharkMenu");
+				}
+				else if(Btn_MoreGames.GetScreenRect().Contains(Input.mousePosition))
+				{
+					IntegerAdsManager.Instance.ShowMoreGames();
+				}
+			}
+			else if(PauseHUD.GetScreenRect().Contains(Input.mousePosition))
+			{
+				ShowPauseScreen();
+				HideHUD();
+				Time.timeScale=0;
+			}
 		}
 	}
 	
