@@ -177,7 +177,7 @@ public class iTween : MonoBehaviour
 		object loop = _args["looptype"];
 		if (loop is LoopType && (LoopType)loop != LoopType.none)
 		{
-			_clock = delay;
+			_clock -= _time;
 			if ((LoopType)loop == LoopType.pingPong) _backward = !_backward;
 			return;
 		}
