@@ -88,6 +88,8 @@ public class MenuTests : World
 		Assert.Equal(1, PlayerPrefs.GetInt(SharkGameEnum._sharkBought[0]));
 		Assert.True(_menu._sharkBougt.color.a > 0.5f);
 		Assert.False(_menu._lock.enabled);
+		Host.Run(1.5f);
+		Assert.True(_menu._sharkBougt.color.a < 0.1f);
 	}
 
 	[Fact]

@@ -193,10 +193,8 @@ namespace UnityEngine
 			if (gameObject != null)
 			{
 				if (gameObject.activeInHierarchy) Notify(gameObject, "OnDisable");
-				foreach (Transform child in gameObject.transform) Destroy(child.gameObject);
 				gameObject.transform.parent = null;
-				foreach (Component component in gameObject.components) component.destroyed = true;
-				objects.Remove(gameObject);
+				Remove(gameObject);
 			}
 			else if (target is Component)
 			{
@@ -206,6 +204,14 @@ namespace UnityEngine
 				component.gameObject.components.Remove(component);
 			}
 			target.destroyed = true;
+		}
+
+		static void Remove(GameObject gameObject)
+		{
+			foreach (Transform child in gameObject.transform) Remove(child.gameObject);
+			foreach (Component component in gameObject.components) component.destroyed = true;
+			gameObject.destroyed = true;
+			objects.Remove(gameObject);
 		}
 
 		internal static List<Collider> Colliders()

@@ -5,7 +5,6 @@ public class UIparent : MonoBehaviour {
 
 	public Vector3 _inPosition;
 	public Vector3 _outPosition;
-	public float _time = 1f;
 
 	//slides the panel onto the screen
 	public void MoveInGUI() {
@@ -18,6 +17,6 @@ public class UIparent : MonoBehaviour {
 	}
 
 	void MoveGUI(Vector3 _position) {
-		iTween.MoveTo(gameObject, iTween.Hash("x", _position.x, "y", _position.y, "z", _position.z, "time", _time, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));
+		iTween.MoveTo(gameObject, iTween.Hash("x", _position.x, "y", _position.y, "z", _position.z, "time", 1, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));
 	}
 }
