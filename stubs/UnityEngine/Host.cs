@@ -128,12 +128,12 @@ namespace UnityEngine
 				{
 					script.awake = true;
 					Call(script, "Awake", null);
-					if (script.enabled && !script.destroyed) Call(script, "OnEnable", null);
+					Call(script, "OnEnable", null);
 				}
 				foreach (MonoBehaviour script in batch)
 				{
 					script.started = true;
-					if (!script.destroyed) Call(script, "Start", null);
+					Call(script, "Start", null);
 				}
 			}
 		}

@@ -9,8 +9,6 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		internal static int _lastId;
-		internal readonly int id = ++_lastId;
 		internal bool destroyed;
 
 		public virtual string name { get; set; }
