@@ -15,6 +15,7 @@ public class iTween : MonoBehaviour
 	Hashtable _args;
 	float _clock, _time;
 	bool _started, _backward;
+	EaseType _ease;
 	Vector3 _from, _to;
 	Vector3[] _path;
 
@@ -149,6 +150,8 @@ public class iTween : MonoBehaviour
 				break;
 			default: _to = _method.Contains("Shake") ? add : _from + add; break;
 		}
+		object ease = _args["easetype"];
+		_ease = ease is string ? (EaseType)Enum.Parse(typeof(EaseType), (string)ease) : ease is EaseType ? (EaseType)ease : EaseType.linear;
 		float speed = Number("speed", 0);
 		_time = speed > 0 ? Length() / speed : Number("time", 1);
 	}
@@ -216,9 +219,7 @@ public class iTween : MonoBehaviour
 
 	float Ease(float t)
 	{
-		object ease = _args["easetype"];
-		EaseType type = ease is string ? (EaseType)Enum.Parse(typeof(EaseType), (string)ease) : ease is EaseType ? (EaseType)ease : EaseType.linear;
-		switch (type)
+		switch (_ease)
 		{
 			case EaseType.easeInOutSine: return (float)(1 - Math.Cos(Math.PI * t)) / 2;
 			case EaseType.easeOutSine: return (float)Math.Sin(Math.PI * t / 2);
