@@ -130,6 +130,21 @@ public class SceneryTests : World
 	}
 
 	[Fact]
+	public void ASideWavingBoatKeepsTheTurnItWasGiven()
+	{
+		BoatMove boat = Make<BoatMove>();
+		boat._speed = 5;
+		boat._sideWave = true;
+		boat._goToPntB = true;
+		Place(boat._pointA, 0, 0, 20);
+		Place(boat._lookAt, 0, 0, -50);
+		Place(boat._pointB, 0, 0, -6);
+		Host.Run(15);
+		Assert.InRange(boat._boatFloat.transform.position.z, -6, 19);
+		Assert.Equal(-1, (boat.transform.rotation * new Vector3(0, 0, 1)).z, 3);
+	}
+
+	[Fact]
 	public void TextureAnimationsStepThroughTheirTextures()
 	{
 		GuiTextureAnimation splash = Make<GuiTextureAnimation>();

@@ -148,7 +148,11 @@ public class iTween : MonoBehaviour
 				_to = _from;
 				_from = new Vector3(Number("alpha", Number("a", 0)), 0, 0);
 				break;
-			default: _to = _method.Contains("Shake") ? add : _from + add; break;
+			default:
+				_to = add;
+				// An Add tween's _from is the amount it has added so far.
+				if (_method.Contains("Add")) _from = Vector3.zero;
+				break;
 		}
 		object ease = _args["easetype"];
 		_ease = ease is string ? (EaseType)Enum.Parse(typeof(EaseType), (string)ease) : ease is EaseType ? (EaseType)ease : EaseType.linear;
@@ -199,6 +203,13 @@ public class iTween : MonoBehaviour
 			return;
 		}
 		float eased = Ease(along);
+		if (_method.Contains("Add"))
+		{
+			// Only the change since the last frame, so that other moves of the object keep their part.
+			Value = Value + _to * eased - _from;
+			_from = _to * eased;
+			return;
+		}
 		if (_path == null)
 		{
 			Value = _from + (_to - _from) * eased;
