@@ -206,8 +206,9 @@ public class iTween : MonoBehaviour
 		if (_method.Contains("Add"))
 		{
 			// Only the change since the last frame, so that other moves of the object keep their part.
-			Value = Value + _to * eased - _from;
-			_from = _to * eased;
+			Vector3 added = _to * eased;
+			Value = Value + added - _from;
+			_from = added;
 			return;
 		}
 		if (_path == null)
