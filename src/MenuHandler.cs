@@ -78,6 +78,7 @@ public class MenuHandler : MonoBehaviour
 	private Vector2 Buy3Pos = new Vector2(0.745f, 0.2f);
 	private Vector2 Buy3PrePos;
 	private Vector2 StoreTitlePos = new Vector2(0.36f, 0.8554f);
+	private Vector2 StoreTitlePrePos;
 
 	//Camera Manager
 	public GameObject MyCamera;
@@ -116,6 +117,7 @@ public class MenuHandler : MonoBehaviour
 		Buy1PrePos = Buy1.transform.position;
 		Buy2PrePos = Buy2.transform.position;
 		Buy3PrePos = Buy3.transform.position;
+		StoreTitlePrePos = StoreTitle.transform.position;
 
 		//MainMenu GUITexture Sizes
 		GuiTextureSizer(Play, 124, 124);
@@ -310,7 +312,7 @@ public class MenuHandler : MonoBehaviour
 		iTween.MoveTo(Buy1.gameObject, iTween.Hash("x", Buy1PrePos.x, "y", Buy1PrePos.y,"time", 1.9, "delay",0.1, "easetype", "spring"));
 		iTween.MoveTo(Buy2.gameObject, iTween.Hash("x", Buy2PrePos.x, "y", Buy2PrePos.y,"time", 1.9, "delay",0.1, "easetype", "spring"));
 		iTween.MoveTo(Buy3.gameObject, iTween.Hash("x", Buy3PrePos.x, "y", Buy3PrePos.y,"time", 1.9, "delay",0.1, "easetype", "spring"));
-		iTween.MoveTo(StoreTitle.gameObject, iTween.Hash("x", SetTitlePrePos.x, "y", SetTitlePrePos.y, "time", 1.9, "delay",0.1, "easetype", "spring"));
+		iTween.MoveTo(StoreTitle.gameObject, iTween.Hash("x", StoreTitlePrePos.x, "y", StoreTitlePrePos.y, "time", 1.9, "delay",0.1, "easetype", "spring"));
 	}
 	
 	//Fullscreen GUITexture Sizer 

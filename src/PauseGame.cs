@@ -52,10 +52,12 @@ public class PauseGame : MonoBehaviour {
 				}
 				else if(Restart.GetScreenRect().Contains(Input.mousePosition))
 				{
+					Time.timeScale=1;
 					Application.LoadLevel(Application.loadedLevelName);
 				}
 				else if(HomePause.GetScreenRect().Contains(Input.mousePosition))
 				{
+					Time.timeScale=1;
 					Application.LoadLevel("SharkMenu");
 				}
 				else if(Btn_MoreGames.GetScreenRect().Contains(Input.mousePosition))

@@ -56,6 +56,7 @@ public class MenuCameraTests : World
 		path.pathName = "MenuCamIn";
 		path.nodes.Add(new Vector3(0, 10, -20));
 		path.nodes.Add(new Vector3(0, 2, -8));
+		flying._endCameraRotation.rotation = Quaternion.Euler(20, 90, 0);
 		CameraEffect gliding = Make<CameraEffect>();
 		Place(gliding._storePosi, 0, 0, 30);
 		CameraShift rising = Make<CameraShift>();
@@ -72,5 +73,7 @@ public class MenuCameraTests : World
 		Assert.Equal(50, rising.transform.position.y, 1);
 		Assert.Equal(new Vector3(0, 2, -8).ToString(), flying.transform.position.ToString());
 		Assert.True(gliding.transform.position.z > 29);
+		Host.Run(1.5f);
+		Assert.Equal((Quaternion.Euler(20, 90, 0) * new Vector3(0, 0, 1)).ToString(), (flying.transform.rotation * new Vector3(0, 0, 1)).ToString());
 	}
 }

@@ -95,6 +95,7 @@ public class PauseTests : World
 		Assert.Contains("more games page", Log);
 		Click(_pause.Restart);
 		Assert.Equal("Level1", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 		Assert.Null(GameObject.Find("Navigation"));
 	}
 
@@ -104,6 +105,7 @@ public class PauseTests : World
 		Click(_pause.PauseHUD);
 		Click(_pause.HomePause);
 		Assert.Equal("SharkMenu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 }
 

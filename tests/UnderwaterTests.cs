@@ -57,14 +57,18 @@ public class UnderwaterTests : World
 		Assert.True(_game._BombSound.isPlaying);
 	}
 
-	[Fact]
-	public void StarvingEndsTheDiveWithCashForTheScore()
+	[Theory]
+	[InlineData(1200, 500)]
+	[InlineData(6000, 3000)]
+	public void StarvingEndsTheDiveWithCashForTheScore(int score, int cash)
 	{
 		Host.Step();
-		StaticVariables._levelScore = 1200;
+		StaticVariables._levelScore = score;
+		Host.Step();
+		Assert.Equal(cash.ToString(), _game._inCashDisplay.text);
 		Host.Run(44, 0.1f);
-		Assert.Equal("500", _game._cashDisplay.text);
-		Assert.Equal(500, PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
+		Assert.Equal(cash.ToString(), _game._cashDisplay.text);
+		Assert.Equal(cash, PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
 		Assert.False(_game._playArea.activeSelf);
 		Assert.Equal(0, _game._levelEndUI.transform.position.x, 3);
 		Assert.Contains("Ad asked for: LEVEL_FAIL", Log);

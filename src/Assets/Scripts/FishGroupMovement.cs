@@ -81,7 +81,6 @@ public class FishGroupMovement : MonoBehaviour {
             iTween.MoveAdd(child.gameObject, iTween.Hash("z", _rdmPosi.x, "y", _rdmPosi.y, "speed", _speed, "delay", 0, "easetype", iTween.EaseType.easeInOutSine, "islocal", true));
         }
         _speed = 4.0f;
-        _sharkAttack = false;
     }
     
     //Small Fish eaten - Check
@@ -123,8 +122,9 @@ public class FishGroupMovement : MonoBehaviour {
             for (int fishcount = 0; fishcount < _fishes.Count; fishcount++) {
                 _visibleFish[fishcount].enabled = true;
             }   
+            _sharkAttack = false;
+            this.IniPosi();
         }
-        this.IniPosi();
     }
     void OnTriggerEnter(Collider sharkAttack) {
         if (sharkAttack.gameObject.tag == "Player" && !_sharkAttack) {

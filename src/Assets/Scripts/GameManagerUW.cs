@@ -109,8 +109,9 @@ public class GameManagerUW : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Time.timeSinceLevelLoad > 1.0f && Time.timeSinceLevelLoad % 300.0f <= 0.1)
+        if (Time.timeSinceLevelLoad > 1.0f && Time.timeSinceLevelLoad % 300.0f <= 0.1 && _hungerCounter < (int)(Time.timeSinceLevelLoad / 300.0f))
         {
+            _hungerCounter++;
             _hungerSpeed += 2.0f;
         }
 
@@ -133,6 +134,9 @@ public class GameManagerUW : MonoBehaviour
         }
         else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 5000) {
             _inCashDisplay.text = "2500";
+        }
+        else if (StaticVariables._levelScore >= 5000 && StaticVariables._levelScore < 8000) {
+            _inCashDisplay.text = "3000";
         }
         else if (StaticVariables._levelScore >= 8000) {
             _inCashDisplay.text = "4000";
@@ -223,6 +227,10 @@ public class GameManagerUW : MonoBehaviour
         else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 5000) {
             _cashDisplay.text = "2500";
             PlayerPrefs.SetInt(SharkGameEnum._inGameCash, PlayerPrefs.GetInt(SharkGameEnum._inGameCash) + 2500);
+        }
+        else if (StaticVariables._levelScore >= 5000 && StaticVariables._levelScore < 8000) {
+            _cashDisplay.text = "3000";
+            PlayerPrefs.SetInt(SharkGameEnum._inGameCash, PlayerPrefs.GetInt(SharkGameEnum._inGameCash) + 3000);
         }
         else if (StaticVariables._levelScore >= 8000) {
             _cashDisplay.text = "4000";

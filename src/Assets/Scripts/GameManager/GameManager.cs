@@ -79,7 +79,7 @@ public class GameManager : MonoBehaviour {
 		if(StaticVariables._retryMission==false)
 		{
 
-			if(StaticVariables._presentKillTask>=12) {StaticVariables._presentKillTask=3;}
+			if(StaticVariables._presentKillTask>=12) {StaticVariables._presentKillTask=3; _prevTask=3;}
 		
 		LevelTarget=Random.Range(_prevTask++,StaticVariables._limitInc);
 		if(StaticVariables._limitInc<15){ StaticVariables._limitInc++; }
