@@ -93,7 +93,7 @@ public class LevelListTests : World
 	}
 }
 
-// The loading screens: Loading, LoadingScript and BribeviaLoading.
+// The loading screens: Loading, LoadingScript and SplashLoading.
 public class LoadingTests : World
 {
 	[Fact]
@@ -114,7 +114,7 @@ public class LoadingTests : World
 		Host.Run(0.6f);
 		Assert.Equal("Level3", Application.loadedLevelName);
 
-		BribeviaLoading dots = Make<BribeviaLoading>();
+		SplashLoading dots = Make<SplashLoading>();
 		Host.Run(1.2f);
 		Assert.Equal("Loading..", dots.loadingTxt.text);
 		Host.Run(0.5f);

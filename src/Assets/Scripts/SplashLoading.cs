@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BribeviaLoading : MonoBehaviour {
+public class SplashLoading : MonoBehaviour {
 
 	public GameObject timuzlogo;
 	public GameObject plystore;
