@@ -90,7 +90,7 @@ public class FishGroupMovement : MonoBehaviour {
         }
         _iniPosiVector = new Vector3[_fishes.Count];
         for (int i = 0; i < _fishes.Count; i++) {
-            _iniPosiVector[i] = new Vector3(_fishes[i].gameObject.transform.localPosition.x, _fishes[i].gameObject.transform.localPosition.y, _fishes[i].gameObject.transform.localPosition.z);
+            _iniPosiVector[i] = _fishes[i].transform.localPosition;
             _visibleFish[i] = _fishes[i].gameObject.GetComponentInChildren<SkinnedMeshRenderer>();
         }
     }
@@ -110,7 +110,7 @@ public class FishGroupMovement : MonoBehaviour {
     void GatherBack() { 
         int _iniPosiVectorIndex = 0;
         foreach (Transform child in transform) {
-            child.transform.localPosition = Vector3.Lerp(child.transform.localPosition, new Vector3(_iniPosiVector[_iniPosiVectorIndex].x, _iniPosiVector[_iniPosiVectorIndex].y, _iniPosiVector[_iniPosiVectorIndex].z), Time.deltaTime * 2);
+            child.transform.localPosition = Vector3.Lerp(child.transform.localPosition, _iniPosiVector[_iniPosiVectorIndex], Time.deltaTime * 2);
             _iniPosiVectorIndex++;
         }
         Invoke("IniPosi", 2.0f);
@@ -128,7 +128,6 @@ public class FishGroupMovement : MonoBehaviour {
     }
     void OnTriggerEnter(Collider sharkAttack) {
         if (sharkAttack.gameObject.tag == "Player" && !_sharkAttack) {
-            iTween.Stop(this.gameObject);
             iTween.Stop(this.gameObject);
             this.RandomDirection();
         }

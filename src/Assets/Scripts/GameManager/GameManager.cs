@@ -177,9 +177,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	void OnGUI(){
-		string _cTxt;
-		_cTxt=TargetsFinished.ToString()+"/"+LevelTarget.ToString();
-		CounterText.text=_cTxt;
+		CounterText.text=TargetsFinished.ToString()+"/"+LevelTarget.ToString();
 	}
 
 	//GUI TEXT RESIZER SCRIPT
