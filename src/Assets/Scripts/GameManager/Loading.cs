@@ -37,7 +37,7 @@ public class Loading : MonoBehaviour {
 		alpha=0.5f;
 		LoaderIndex=1;
 		InvokeRepeating("UpdateLoader",0.0f,0.4f);
-		GuiTextureSizer(BG,1280f,800f);
+		GuiTextureSizer(BG,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(Loader,260.5f,27.5f);
 		
 		TimeGap=0f;
